@@ -2353,7 +2353,7 @@ public class ButtonManager : MonoBehaviour
                 efekti.transform.localPosition = new Vector3(-0.85f, -4.30f);
                 efekti.Play();
             }
-            else if (makeUpDeo == 1)
+            else if (makeUpDeo == 1 && index == 0)
             {
                 efekti.transform.localPosition = new Vector3(-0.85f, -4.30f);
                 efekti.Play();
@@ -2736,9 +2736,7 @@ public class ButtonManager : MonoBehaviour
 
     public void ClickButton4()
     {
-        // The guard here is !goDressUp, unlike the other clothing categories, which test
-        // !goMakeUp.
-        if (!goDressUp)
+        if (!goMakeUp)
         {
             isDressUpButtons = 0;
             GameObject[] obj = ButtonsCategories();
@@ -3200,6 +3198,7 @@ public class ButtonManager : MonoBehaviour
         Resources.UnloadUnusedAssets();
         yield return new WaitForSeconds(1);
         DugmiciDesnoReset();
+        Splash.NextLevel = "ScenaMain";
         Application.LoadLevel("Loading");
     }
 

@@ -637,9 +637,9 @@ public class GlavnaBiranje : MonoBehaviour
 
 	IEnumerator MyLoadLevel( string name )
 	{
-		// loadingScene is set before the 1 s wait, and the scene named by the argument loads after
-		// it.
-		loadingScene = "ScenaPlay";
+		// The Loading scene's Splash goes on to NextLevel, set before the 1 s wait; the scene named
+		// by the argument loads after it.
+		Splash.NextLevel = "ScenaPlay";
 		yield return  new WaitForSeconds(1);
 		Application.LoadLevel(name);
 	}

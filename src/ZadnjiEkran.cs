@@ -307,10 +307,9 @@ public class ZadnjiEkran : MonoBehaviour {
 							} 
 							else if (rez2 == "btnHomeZE") 
 							{
-								// Home sends the restart tag and resets exactly like restart.
-								buttonKomunikacija.SendMessage("ButtonClick" , "zadnjiekran***btnRestartZE" );
+								buttonKomunikacija.SendMessage("ButtonClick" , "zadnjiekran***btnHomeZE" );
 								sounds.PlaySoundKlik();
-								Reset();
+								StartCoroutine(NaPocetak());
 							} 
 							else if (rez2 == "btnMoreGamesZE") 
 							{
@@ -355,6 +354,7 @@ public class ZadnjiEkran : MonoBehaviour {
 	IEnumerator NaPocetak()
 	{
 		yield return new WaitForSeconds (1f);
+		Splash.NextLevel = "ScenaMain";
 		Application.LoadLevel ("Loading");
 	}
 
@@ -497,6 +497,7 @@ public class ZadnjiEkran : MonoBehaviour {
 		tempTex.Apply ();
 		byte[] bytes = tempTex.EncodeToPNG();
 		string saveFilePath = Application.persistentDataPath + folderName + "/Photo0" + brojka.ToString () + ".png";
+		File.WriteAllBytes (saveFilePath, bytes);
 		// masterPath is the same file as putanja. ShowPicture, Wallpaper and save all read it.
 		masterPath = saveFilePath;
 	}
