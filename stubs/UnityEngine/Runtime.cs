@@ -256,7 +256,6 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float deltaTime => 1f / 60f;
-		public static float time => (float)Runtime.Now;
 	}
 
 	public enum KeyCode
@@ -345,7 +344,6 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log(object message) => Console.WriteLine(message);
-		public static void LogWarning(object message) => Console.WriteLine("Warning: " + message);
 		public static void LogError(object message) => Console.WriteLine("Error: " + message);
 
 		public static void LogException(Exception e) =>
