@@ -13,7 +13,8 @@ public static partial class Scenes
 		g.komunikacija = Holder<Komunikacija>("Komunikacija").gameObject;
 		g.buttonsFlurry = Holder<DugmiciKomunikacija>("DugmiciKomunikacija");
 		g.homeSound = Make("HomeSound");
-		Audio(g.homeSound, 30f);
+		AudioSource homeMusic = Audio(g.homeSound, 30f);
+		homeMusic.playOnAwake = homeMusic.loop = true;
 
 		Transform characters = Ui("Characters", null).transform;
 		g.charactersCollider = characters.gameObject.AddComponent<GraphicRaycaster>();

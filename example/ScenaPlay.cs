@@ -15,7 +15,8 @@ public static partial class Scenes
 		bm.buttonKomunikacija = Holder<DugmiciKomunikacija>("DugmiciKomunikacija").gameObject;
 		Holder<ShopItemsScript>("ShopItemsScript");
 		bm.backMusic = Make("BackMusic");
-		Audio(bm.backMusic, 30f);
+		AudioSource backMusic = Audio(bm.backMusic, 30f);
+		backMusic.playOnAwake = backMusic.loop = true;
 		bm.efekti = Holder<ParticleSystem>("Efekti");
 		bm.efekti.gameObject.AddComponent<CFX3_AutoStopLoopedEffect>();
 		bm.efekti.Play();

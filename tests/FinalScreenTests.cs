@@ -45,6 +45,9 @@ public class FinalScreenTests
 		Assert.False(Shown("ZadnjiEkran"));
 		Assert.True(Shown("ButtonsCategories"));
 		Assert.Equal(ButtonManager.dressUpPos.ToString(), Get<Transform>("Scena1").localPosition.ToString());
+		p.Do("tap btnSave", "wait 1.5");
+		Assert.True(File.Exists(Path.Combine(Photos(p), "Photo03.png")));
+		Assert.DoesNotContain("Exception", p.Output);
 	}
 
 	[Fact]

@@ -121,11 +121,13 @@ public class MainMenuTests
 	public void Settings_SlideTheButtons_MusicAndSoundSwitchOffAndAreRemembered()
 	{
 		using Play p = new Play("ScenaMain");
+		AudioSource music = Get<AudioSource>("HomeSound");
+		Assert.True(music.isPlaying);
 		p.Do("wait 1.6", "tap btnSettings");
 		Assert.Equal("dole", Get<Animator>("DugmiciDesno/btnMusic").lastTrigger);
 		Assert.Equal("dole", Get<Animator>("DugmiciDesno/btnAbout").lastTrigger);
 		p.Do("tap btnMusicON", "tap btnSoundON");
-		Assert.False(Shown("HomeSound"));
+		Assert.False(music.isPlaying);
 		Assert.True(Shown("btnMusicOFF") && Shown("btnSoundOFF"));
 
 		p.Restart("ScenaMain");
@@ -133,7 +135,7 @@ public class MainMenuTests
 		Assert.False(Shown("btnMusicON") || Shown("btnSoundON"));
 		Assert.Equal(0f, Get<AudioSource>("Holder/Button1").volume);
 		p.Do("tap btnMusicOFF");
-		Assert.True(Shown("HomeSound"));
+		Assert.True(Get<AudioSource>("HomeSound").isPlaying);
 	}
 
 	[Fact]

@@ -160,6 +160,7 @@ namespace UnityEngine
 	{
 		public float volume = 1f;
 		public AudioClip clip;
+		public bool playOnAwake, loop;
 		double endsAt = -1;
 
 		public bool isPlaying => isActiveAndEnabled && Runtime.Now < endsAt;
@@ -167,10 +168,18 @@ namespace UnityEngine
 		public void Play()
 		{
 			if (isActiveAndEnabled && clip != null)
-				endsAt = Runtime.Now + clip.length;
+				endsAt = loop ? double.PositiveInfinity : Runtime.Now + clip.length;
 		}
 
 		public void Stop() => endsAt = -1;
+
+		internal void Switch(bool on)
+		{
+			if (!on)
+				Stop();
+			else if (playOnAwake)
+				Play();
+		}
 	}
 
 	public class ParticleSystem : Component

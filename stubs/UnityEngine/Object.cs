@@ -163,6 +163,8 @@ namespace UnityEngine
 				on = value;
 				if (this is MonoBehaviour script && !Runtime.building && gameObject.activeInHierarchy)
 					Runtime.Enable(script, value);
+				else if (this is AudioSource audio && gameObject.activeInHierarchy)
+					audio.Switch(value);
 			}
 		}
 

@@ -60,8 +60,8 @@ namespace UnityEngine
 					script.started = true;
 					Invoke(script, "Start");
 				}
-			foreach (MonoBehaviour script in Scripts())
-				if (script.started && script.isActiveAndEnabled)
+			foreach (MonoBehaviour script in Scripts().Where(s => s.started && s.isActiveAndEnabled).ToArray())
+				if (script.isActiveAndEnabled)
 					Invoke(script, "Update");
 			foreach (Coroutine c in coroutines.ToArray())
 				if (!c.done && frameCount >= c.resumeFrame && Now >= c.resumeAt - 1e-9)
@@ -124,6 +124,8 @@ namespace UnityEngine
 
 		internal static void Wake(GameObject go)
 		{
+			foreach (AudioSource audio in go.components.OfType<AudioSource>())
+				audio.Switch(audio.enabled);
 			foreach (MonoBehaviour script in go.components.OfType<MonoBehaviour>().ToArray())
 				if (go.activeInHierarchy)
 					Enable(script, script.enabled);
@@ -153,6 +155,8 @@ namespace UnityEngine
 
 		internal static void Sleep(GameObject go)
 		{
+			foreach (AudioSource audio in go.components.OfType<AudioSource>())
+				audio.Switch(false);
 			foreach (MonoBehaviour script in go.components.OfType<MonoBehaviour>().ToArray())
 			{
 				if (script.live)
