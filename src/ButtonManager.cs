@@ -436,7 +436,7 @@ public class ButtonManager : MonoBehaviour
             }
             if (MenuChoose.activeSelf)
             {
-                dugmiciSvi.transform.localPosition = new Vector3(0f, -24f, -3f);
+                dugmiciSvi.transform.localPosition = new Vector3(0f, -25f, -3f);
                 buttonsCategories.SetActive(true);
                 MenuChoose.SetActive(false);
             }
@@ -1917,6 +1917,7 @@ public class ButtonManager : MonoBehaviour
             Camera.main.transform.localPosition = new Vector3(Camera.main.transform.localPosition.x, 0f, Camera.main.transform.localPosition.z);
             Adtools_3.canShowBanner = true;
             Adtools_3.ShowBanner();
+            StartCoroutine(ButtonsColliderState(true));
             aboutDialog.SetActive(false);
             break;
         case ("btnFinish"):

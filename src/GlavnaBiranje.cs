@@ -115,6 +115,7 @@ public class GlavnaBiranje : MonoBehaviour
 		if (sound == 1) {
 			soundON.SetActive (true);
 			soundOFF.SetActive (false);
+			
 			prica1.volume = 0.9f;
 			prica2.volume = 0.9f;
 			prica3.volume = 0.9f;
@@ -902,14 +903,14 @@ public class GlavnaBiranje : MonoBehaviour
 					GameObject.Find (textpath).GetComponent<Text> ().lineSpacing = 1.5f;
 					GameObject.Find (textpath).GetComponent<RectTransform> ().localPosition = new Vector3 (0, 50, 0);
 					GameObject.Find (textpath).GetComponent<Text> ().fontSize = 35;
-					GameObject.Find (watchDugme).SetActive (true);
+					GameObject.Find (textpath).transform.parent.Find (watchDugme).gameObject.SetActive (true);
 				} else {
 					Debug.Log ("L O C K E D !");
 					GameObject.Find (textpath).GetComponent<Text> ().text = "L O C K E D !";
 					GameObject.Find (textpath).GetComponent<Text> ().lineSpacing = 1;
 					GameObject.Find (textpath).GetComponent<RectTransform> ().localPosition = new Vector3 (0, 0, 0);
 					GameObject.Find (textpath).GetComponent<Text> ().fontSize = 60;
-					GameObject.Find (watchDugme).SetActive (false);
+					GameObject.Find (textpath).transform.parent.Find (watchDugme).gameObject.SetActive (false);
 				}
 
 			} else {
@@ -918,13 +919,15 @@ public class GlavnaBiranje : MonoBehaviour
 				StopIntroduceAll ();
 				buttonsFlurry.SendMessage ("ButtonClick", "ScenaBiranje***Character2");
 				ButtonManager.redBrojLika = 1;
+				ButtonManager.isMakeUp = 0;
 				Adtools_3.showInterstitial ("Ulaz");
 				StartCoroutine (MyLoadLevel ("Loading"));
 			}
 		}
 	}
 
-	private string watchDugme = "PitalicaVideo/Canvas/Zatamni/Image/Watch";
+	// The Watch button, found under the prompt's image so that a hidden one is found too.
+	private string watchDugme = "Watch";
 	private string textpath = "PitalicaVideo/Canvas/Zatamni/Image/WatchText";
 	public void Character3Click()
 	{
@@ -941,14 +944,14 @@ public class GlavnaBiranje : MonoBehaviour
 					GameObject.Find (textpath).GetComponent<Text> ().lineSpacing = 1.5f;
 					GameObject.Find (textpath).GetComponent<RectTransform> ().localPosition = new Vector3 (0, 50, 0);
 					GameObject.Find (textpath).GetComponent<Text> ().fontSize = 35;
-					GameObject.Find (watchDugme).SetActive (true);
+					GameObject.Find (textpath).transform.parent.Find (watchDugme).gameObject.SetActive (true);
 				} else {
 					Debug.Log ("L O C K E D !");
 					GameObject.Find (textpath).GetComponent<Text> ().text = "L O C K E D !";
 					GameObject.Find (textpath).GetComponent<Text> ().lineSpacing = 1;
 					GameObject.Find (textpath).GetComponent<RectTransform> ().localPosition = new Vector3 (0, 0, 0);
 					GameObject.Find (textpath).GetComponent<Text> ().fontSize = 60;
-					GameObject.Find (watchDugme).SetActive (false);
+					GameObject.Find (textpath).transform.parent.Find (watchDugme).gameObject.SetActive (false);
 				}
 
 			} else {
@@ -957,6 +960,7 @@ public class GlavnaBiranje : MonoBehaviour
 				StopIntroduceAll ();
 				buttonsFlurry.SendMessage ("ButtonClick", "ScenaBiranje***Character3");
 				ButtonManager.redBrojLika = 2;
+				ButtonManager.isMakeUp = 0;
 				Adtools_3.showInterstitial ("Ulaz");
 				StartCoroutine (MyLoadLevel ("Loading"));
 			}
@@ -975,13 +979,13 @@ public class GlavnaBiranje : MonoBehaviour
 					GameObject.Find (textpath).GetComponent<Text> ().lineSpacing = 1.5f;
 					GameObject.Find (textpath).GetComponent<RectTransform> ().localPosition = new Vector3 (0, 50, 0);
 					GameObject.Find (textpath).GetComponent<Text> ().fontSize = 35;
-					GameObject.Find (watchDugme).SetActive (true);
+					GameObject.Find (textpath).transform.parent.Find (watchDugme).gameObject.SetActive (true);
 				} else {
 					GameObject.Find (textpath).GetComponent<Text> ().text = "L O C K E D !";
 					GameObject.Find (textpath).GetComponent<Text> ().lineSpacing = 1;
 					GameObject.Find (textpath).GetComponent<RectTransform> ().localPosition = new Vector3 (0, 0, 0);
 					GameObject.Find (textpath).GetComponent<Text> ().fontSize = 60;
-					GameObject.Find (watchDugme).SetActive (false);
+					GameObject.Find (textpath).transform.parent.Find (watchDugme).gameObject.SetActive (false);
 				}
 
 			} else {
@@ -989,6 +993,7 @@ public class GlavnaBiranje : MonoBehaviour
 				StopIntroduceAll ();
 				buttonsFlurry.SendMessage ("ButtonClick", "ScenaBiranje***Character4");
 				ButtonManager.redBrojLika = 3;
+				ButtonManager.isMakeUp = 0;
 				Adtools_3.showInterstitial ("Ulaz");
 				StartCoroutine (MyLoadLevel ("Loading"));
 			}
@@ -1139,8 +1144,7 @@ public class GlavnaBiranje : MonoBehaviour
 			soundTmpKarakteri = 0;
 		}
 
-		// Same flip for character voices. This only swaps icons and the stored value. The prica
-		// volumes are set only in Awake.
+		// Same flip for character voices: icons, voice volumes and the stored value.
 		if (soundTmpKarakteri == 0) {
 			soundTest = true;
 		} else{
@@ -1150,12 +1154,19 @@ public class GlavnaBiranje : MonoBehaviour
 		if (soundTest) {
 			soundON.SetActive (true);
 			soundOFF.SetActive (false);
-			
+			prica1.volume = 0.9f;
+			prica2.volume = 0.9f;
+			prica3.volume = 0.9f;
+			prica4.volume = 0.9f;
 			neki = 1;
 		} else {
 			soundON.SetActive (false);
 			soundOFF.SetActive (true);
 			
+			prica1.volume = 0.0f;
+			prica2.volume = 0.0f;
+			prica3.volume = 0.0f;
+			prica4.volume = 0.0f;
 			neki = 0;
 		}
 		PlayerPrefs.SetInt ("sound", neki);

@@ -32,15 +32,15 @@ public class Splash :MonoBehaviour {
 	{
 
 		AD_tools2.aktivan_deo_igre = "splash";
-		// Counts launches across sessions.
-		brUlaza = PlayerPrefs.GetInt ("brUlaza",0);
-		brUlaza = brUlaza + 1;
-		PlayerPrefs.SetInt ("brUlaza",brUlaza);
 		PlayerPrefs.SetString ("PrviUlazReklama","Yes");
 		// Outside the "Splash" scene, NextLevel keeps whatever value was last stored in the
 		// static.
 		if (Application.loadedLevelName == "Splash")
 		{
+			// Counts launches across sessions.
+			brUlaza = PlayerPrefs.GetInt ("brUlaza",0);
+			brUlaza = brUlaza + 1;
+			PlayerPrefs.SetInt ("brUlaza",brUlaza);
 			NextLevel = "ScenaMain";
 		}
 		StartCoroutine (LoadScene ());

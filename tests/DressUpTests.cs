@@ -26,8 +26,14 @@ public class DressUpTests
 		Assert.True(Shown("Scena1/Character1"));
 		Assert.False(Shown("Scena2") || Shown("Scena3") || Shown("Scena4"));
 
-		p.Do("wait 1.3", "tap btnHome");
+		p.Do("wait 1.3", "tap btnMakeUp", "wait 1", "tap btnHome");
 		Assert.Equal("ScenaPlay > Loading > ScenaMain", p.Route(3.5f));
+
+		GlavnaBiranje.Instance.OtkljucajSve();
+		p.Restart("ScenaMain");
+		p.Do("wait 1.6", "tap Button3", "wait 3.2");
+		Assert.Equal("ScenaPlay", Application.loadedLevelName);
+		Assert.Equal(ButtonManager.dressUpPos.ToString(), Get<Transform>("Scena3").localPosition.ToString());
 	}
 
 	[Fact]
@@ -164,6 +170,9 @@ public class DressUpTests
 		Assert.False(Shown("AboutDialog"));
 		Assert.True(AndroidActivity.bannerShown);
 		Assert.Contains("Android activity: Eclipse_Reklame(Ulaz)", p.Output);
+		p.Do("wait 0.4", "tap btnAbout", "wait 0.4", "tap btnCloseAbout", "wait 0.4", "tap btnAbout");
+		Assert.True(Shown("AboutDialog"));
+		p.Do("key Escape");
 
 		p.Do("wait 0.4", "tap btnMoreGames");
 		Assert.True(Shown("MoreGamesDialog"));
@@ -199,6 +208,10 @@ public class DressUpTests
 		p.Do("wait 1.3", "tap btnKamera");
 		Assert.True(Shown("MenuChoose"));
 		Assert.False(Shown("ButtonsCategories"));
+		p.Do("key Escape");
+		Assert.False(Shown("MenuChoose"));
+		Assert.Equal(At(0, -25, -3), Get<Transform>("MainScena").localPosition.ToString());
+		p.Do("tap btnKamera");
 		p.Do("tap btnLoadPhoto");
 		Assert.True(AndroidActivity.readWriteGranted);
 		p.Do("tap btnTakePhoto");

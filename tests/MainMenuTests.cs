@@ -18,6 +18,10 @@ public class MainMenuTests
 		Assert.Equal("ScenaMain", Application.loadedLevelName);
 		Assert.Equal(1, PlayerPrefs.GetInt("brUlaza"));
 		Assert.False(Shown("RateDialog"));
+		p.Do("tap Button1", "wait 4", "tap btnHome", "wait 3", "wait 1.6");
+		Assert.Equal("ScenaMain", Application.loadedLevelName);
+		Assert.Equal(1, PlayerPrefs.GetInt("brUlaza"));
+		Assert.False(Shown("RateDialog"));
 
 		p.Restart("Splash");
 		p.Do("wait 0.1");
@@ -84,14 +88,14 @@ public class MainMenuTests
 		p.Do("wait 1");
 		Assert.Equal("ScenaMain", Application.loadedLevelName);
 
-		p.Restart("Splash");
-		p.Do("wait 2", "wait 1.6");
+		p.Do("tap VideoClose", "wait 0.4");
 		AndroidActivity.rewardVideoReady = true;
 		p.Do("tap Button2");
 		Assert.Equal("W a t c h  v i d e o \n a n d  u n l o c k ?", Get<Text>("Image/WatchText").text);
 		p.Do("tap Watch");
 		Assert.False(Shown("PitalicaVideo"));
 		Assert.False(Shown("Button2/Katanac2"));
+		Assert.DoesNotContain("at GlavnaBiranje.Character2Click", p.Output);
 
 		p.Restart("ScenaMain");
 		Assert.False(Shown("Button2/Katanac2"));
@@ -136,6 +140,9 @@ public class MainMenuTests
 		Assert.Equal(0f, Get<AudioSource>("Holder/Button1").volume);
 		p.Do("tap btnMusicOFF");
 		Assert.True(Get<AudioSource>("HomeSound").isPlaying);
+		p.Do("wait 1.6", "tap btnSoundOFF", "tap BtnK2");
+		Assert.True(Get<AudioSource>("Holder/Button2").isPlaying);
+		Assert.Equal(0.9f, Get<AudioSource>("Holder/Button2").volume);
 	}
 
 	[Fact]

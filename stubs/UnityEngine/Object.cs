@@ -223,6 +223,7 @@ namespace UnityEngine
 		}
 
 		public Transform GetChild(int index) => children[index];
+		public Transform Find(string name) => children.Find(c => c.name == name);
 		public int childCount => children.Count;
 	}
 
