@@ -27,6 +27,7 @@ public class Adtools_3 : MonoBehaviour {
 		Debug.Log ("DaLiImaVideo");
 		if(!Application.isEditor)
 		{
+			imaRewardVideo = false;
 			using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
 			{
 				using (AndroidJavaObject currentActivity = jc.GetStatic<AndroidJavaObject>("currentActivity"))
@@ -36,8 +37,8 @@ public class Adtools_3 : MonoBehaviour {
 			}
 		}
 		Debug.Log ("Bool promenljiva za video: "+imaRewardVideo);
-		// Returns the cached flag rather than the answer to this query. Only
-		// IzAS_statusRewardVideo sets it, and only to true.
+		// Cleared before each query, so it holds this query's answer: IzAS_statusRewardVideo sets
+		// it during the call when a video is ready.
 		return imaRewardVideo;
 	}
 	public static void PrikaziRewardVideo(){

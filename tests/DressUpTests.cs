@@ -88,6 +88,10 @@ public class DressUpTests
 		p.Do("tap Elementi/Button1");
 		Assert.Equal("Ukrasi za kosu 1", Worn("Character1", "Ukrasi za kosu"));
 		Assert.True(Get<AudioSource>("Voice/PostaviOdecu").isPlaying);
+		AndroidActivity.rewardVideoReady = false;
+		p.Do("tap Elementi/Button5");
+		Assert.False(Shown("RewardPanel"));
+		Assert.Equal("Ukrasi za kosu 5", Worn("Character1", "Ukrasi za kosu"));
 
 		ShopItemsScript.tabel = new int[14, 6];
 		p.Restart("ScenaPlay");
